@@ -60,4 +60,22 @@ public class ResultManger : SingletonMonoBehaviour<ResultManger>
 			buttonList [1].SetActive (true);
 		}
 	}
+
+	public void Retry ()
+	{
+		SingletonMonoBehaviour<SceneManager>.Instance.MoveSceneFade ("Game");
+	}
+
+	public void NextStage ()
+	{
+		SingletonMonoBehaviour<CacheManager>.Instance.StageNo++;
+		SingletonMonoBehaviour<SceneManager>.Instance.MoveSceneFade ("Game");
+	}
+
+	//タイトルはステージ選択から開く
+	public void BackToTitle ()
+	{
+		PlayerPrefs.SetInt ("ShowSelect", 1);
+		SingletonMonoBehaviour<SceneManager>.Instance.MoveSceneFade ("Title");
+	}
 }

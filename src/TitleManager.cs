@@ -22,24 +22,17 @@ public class TitleManager : SingletonMonoBehaviour<TitleManager>
 	
 	void Start ()
 	{
+		SingletonMonoBehaviour<CacheManager>.Instance.Refresh ();
 		// The flag is cleared at once so it opens straight to selection only once per setting.
 		if (PlayerPrefs.GetInt ("ShowSelect", 0) == 1) {
 			PlayerPrefs.SetInt ("ShowSelect", 0);
-			 SingletonMonoBehaviour<AdManager>.Instance.UpdateAdWithScene(1, false);
-	
-			tapToStart.SetActive (false);
-			cover.SetActive (false);
 	
 			// Zero duration and delay snap title and bottom menu into place; the select frame top
 			// starts after the bottom finishes.
 			title.delay = 0; title.duration = 0;
-			title.PlayForward ();
 			bottomMenu.delay = 0; bottomMenu.duration = 0;
-			bottomMenu.PlayForward ();
 			selectFrameBot.delay = 0;
-			selectFrameBot.PlayForward ();
-			selectFrameTop.delay = selectFrameBot.duration;
-			selectFrameTop.PlayForward ();
+			TapToStart ();
 		}
 
 		// A short delay before the title music starts.
@@ -51,4 +44,18 @@ public class TitleManager : SingletonMonoBehaviour<TitleManager>
 
 	}
 
+	//タップでステージ選択を出す
+	public void TapToStart ()
+	{
+		SingletonMonoBehaviour<AdManager>.Instance.UpdateAdWithScene(1, false);
+
+		tapToStart.SetActive (false);
+		cover.SetActive (false);
+
+		title.PlayForward ();
+		bottomMenu.PlayForward ();
+		selectFrameBot.PlayForward ();
+		selectFrameTop.delay = selectFrameBot.duration;
+		selectFrameTop.PlayForward ();
+	}
 }

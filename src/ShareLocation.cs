@@ -1,0 +1,10 @@
+/// <summary>
+/// シェアする場所
+/// </summary>
+public enum ShareLocation
+{
+    Title,
+    Result,
+    Clear,
+    Miss,
+}
