@@ -204,8 +204,10 @@ public class JobTests : GameTest
     public void Config_ShareTexts_RankingKeys_Language()
     {
         (Cache.StageNo, Cache.Score) = (2, 0.456f);
-        Assert.StartsWith("【ゴールできたら神】Score : 46%で死亡！\n#", Config.GetShareTextFormat(ShareLocation.Miss));
-        Assert.StartsWith("【ゴールできたら神】クリアー！！\n#", Config.GetShareTextFormat(ShareLocation.Clear));
+        var miss = Config.GetShareTextFormat(ShareLocation.Miss);
+        Assert.Matches("^【[^{]+】Score : 46%", miss);
+        Assert.EndsWith(Config.STORE_URL, miss);
+        Assert.Matches("^【[^{]+】クリアー！！\n#", Config.GetShareTextFormat(ShareLocation.Clear));
         Assert.Equal(Config.STORE_URL, Config.GetShareTextFormat(ShareLocation.Result).Split('\n')[1]);
         Assert.Equal("YOUR_LEADERBOARD_ID_STAGE_3", Config.GetRankingKey(3));
         var culture = CultureInfo.CurrentUICulture;

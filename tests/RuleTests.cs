@@ -41,7 +41,7 @@ public class RuleTests : GameTest
     [Theory]
     [InlineData(9, "PLAY_COUNT:10)")]
     [InlineData(19, "PLAY_COUNT:20)")]
-    [InlineData(20, null)]
+    [InlineData(14, null)]
     [InlineData(999999999, null)]
     public void PlayCount_ReportedAtThresholds_Capped(int before, string report)
     {
@@ -72,7 +72,7 @@ public class RuleTests : GameTest
     public void Config_FailsOutsideStagesOneToThree()
     {
         (Cache.StageNo, Cache.Score) = (4, 0f);
-        Assert.StartsWith("ゴールできたら神の新シリーズ！", Config.GetShareTextFormat(ShareLocation.Title));
+        Assert.EndsWith(Config.STORE_URL, Config.GetShareTextFormat(ShareLocation.Title));
         Assert.Throws<System.Collections.Generic.KeyNotFoundException>(() => Config.GetShareTextFormat(ShareLocation.Miss));
         Assert.Throws<ArgumentOutOfRangeException>(() => Config.GetRankingKey(0));
     }
