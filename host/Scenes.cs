@@ -150,14 +150,5 @@ public static class Scenes
 
     static AudioClip[] Clips(params string[] names) { return names.Select(n => new AudioClip(n)).ToArray(); }
 
-    static void Set(object target, string field, object value)
-    {
-        for (var t = target.GetType(); t != null; t = t.BaseType)
-        {
-            var f = t.GetField(field, BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-            if (f == null) continue;
-            f.SetValue(target, value);
-            return;
-        }
-    }
+    static void Set(object target, string field, object value) { Engine.Field(target.GetType(), field).SetValue(target, value); }
 }

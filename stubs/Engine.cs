@@ -65,6 +65,15 @@ namespace UnityEngine
             foreach (var c in LiveComponents().ToList()) Send(c, name, arg);
         }
 
+        // A serialized field by name, as the editor and the asset loader set them: public or private, on the type or a base.
+        public static FieldInfo Field(Type type, string name)
+        {
+            FieldInfo f = null;
+            for (var t = type; f == null && t != null; t = t.BaseType)
+                f = t.GetField(name, BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+            return f;
+        }
+
         static bool Enabled(Component c) { return !(c is Behaviour b) || b.enabled; }
 
         static void Send(Component c, string name, params object[] args)

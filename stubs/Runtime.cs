@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
@@ -109,13 +108,10 @@ namespace UnityEngine
         static void Populate(object target, JObject json)
         {
             foreach (var p in json.Properties())
-                for (var t = target.GetType(); t != null; t = t.BaseType)
-                {
-                    var f = t.GetField(p.Name, BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-                    if (f == null) continue;
-                    f.SetValue(target, p.Value.ToObject(f.FieldType));
-                    break;
-                }
+            {
+                var f = Engine.Field(target.GetType(), p.Name);
+                f?.SetValue(target, p.Value.ToObject(f.FieldType));
+            }
         }
 
         static Type FindType(string name)
