@@ -33,7 +33,7 @@ public class AdManager : SingletonMonoBehaviour<AdManager>
 			Destroy (this.gameObject);
 			return;
 		}
-		_adPlugin = gameObject.AddComponent<AdPlugin> () as AdPlugin;
+		_adPlugin = gameObject.AddComponent<AdPlugin> ();
 		_adPlugin.Init ();
 	}
 	

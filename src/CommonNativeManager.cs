@@ -20,7 +20,7 @@ public class CommonNativeManager : SingletonMonoBehaviour<CommonNativeManager>
 			Destroy (gameObject);
 			return;
 		}
-		_commonNativePlugin = gameObject.AddComponent<CommonNativePlugin> () as CommonNativePlugin;
+		_commonNativePlugin = gameObject.AddComponent<CommonNativePlugin> ();
 		_commonNativePlugin.Init ();
 	}
 	

@@ -44,7 +44,7 @@ public class GameManager : SingletonMonoBehaviour<GameManager>
 		player.transform.position = SingletonMonoBehaviour<MapManager>.Instance.StageData.SpwanPoint;
 		// Spawn height is forced to 0, the ground level; PlayerController treats y below 0 as a
 		// fall and ends the game.
-		player.transform.position = new Vector3(player.transform.position.x, 0, player.transform.position.z);;
+		player.transform.position = new Vector3(player.transform.position.x, 0, player.transform.position.z);
 		player.GetComponent<Player> ().Init ();
 
 		// Player must be registered before CreateMapIfNeeded, which returns early while

@@ -38,7 +38,7 @@ public class MapManager : SingletonMonoBehaviour<MapManager>
 	public void Init ()
 	{
 		//MapObjectPool
-		_objectPool = gameObject.AddComponent<MapObjectPool> () as MapObjectPool;
+		_objectPool = gameObject.AddComponent<MapObjectPool> ();
 		string levelName = Application.loadedLevelName;
 		// When a scene named like "Stage7" is run directly, the stage number comes from the name
 		// and the MapInfo object is dropped.
@@ -110,7 +110,7 @@ public class MapManager : SingletonMonoBehaviour<MapManager>
 		
 		//表示するマップオブジェクトの切り替え
 		_objectPool.UpdateMapObjct ();
-		SingletonMonoBehaviour<BackgroundManager>.Instance.UpdateUISprite ();;
+		SingletonMonoBehaviour<BackgroundManager>.Instance.UpdateUISprite ();
 	}
 	
 	void LateUpdate ()

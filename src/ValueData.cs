@@ -33,11 +33,11 @@ public static class ValueData
         if( isStandardHeight ) {
             // Default aspect divided by the screen aspect, both as height over width. A 640x960
             // default (1.5) on 1080x1920 (1.778) gives about 0.84.
-            return ( defultScreenSize.y / defultScreenSize.x ) / ( ( float )Screen.height / ( float )Screen.width );
+            return ( defultScreenSize.y / defultScreenSize.x ) / ( ( float )Screen.height / Screen.width );
         } else {
             // This is the reciprocal of the height-based branch. 640x960 on 1080x1920 gives 0.667
             // / 0.5625, about 1.185.
-            return ( defultScreenSize.x / defultScreenSize.y ) / ( ( float )Screen.width / ( float )Screen.height );
+            return ( defultScreenSize.x / defultScreenSize.y ) / ( ( float )Screen.width / Screen.height );
         }
     }
     
@@ -55,15 +55,13 @@ public static class ValueData
     public static float GetScreenSizeRateDistance( Vector2 defultScreenSize ) {
         //縦の長さの比率（あまりの距離）
         //縦の比率デフォルト - 縦の比率実環境;
-        float heigthValue = ( defultScreenSize.y / defultScreenSize.x ) - ( ( float )Screen.height / ( float )Screen.width );
+        float heigthValue = ( defultScreenSize.y / defultScreenSize.x ) - ( ( float )Screen.height / Screen.width );
 
         //横の長さの比率（あまりの距離）
         //横の比率デフォルト - 横の比率実環境;
-        float widthValue = ( defultScreenSize.x / defultScreenSize.y ) - ( ( float )Screen.width / ( float )Screen.height );
+        float widthValue = ( defultScreenSize.x / defultScreenSize.y ) - ( ( float )Screen.width / Screen.height );
 
         // 上記から大きい値を出す
-        float futherValue = Mathf.Max( heigthValue , widthValue );
-
-        return futherValue;
+        return Mathf.Max( heigthValue , widthValue );
     }
 }
