@@ -29,8 +29,8 @@ public class CommonNativeManager : SingletonMonoBehaviour<CommonNativeManager>
 		Debug.Log ("OnLevelWasLoaded + " + level);
 		// Level indices are build order: 3 reports a start for the chosen stage, 4 counts a play.
 		if (level == 3) {//StageNo
-			_commonNativePlugin.ReportToFlurry ("T_GAME_START");
-			_commonNativePlugin.ReportToFlurry ("T_GAME_START:Lv" + GameCalculator.GetStageNo ());
+			_commonNativePlugin.ReportToFlurry (Config.FLURRY_GAME_START_KEY);
+			_commonNativePlugin.ReportToFlurry (string.Format (Config.FLURRY_GAME_START_LEVEL_KEY, GameCalculator.GetStageNo ()));
 		} else if (level == 4) {//Game
 			SingletonMonoBehaviour<GameDataManager>.Instance.IncreasePlayCount ();
 			ReportPlayCountToFlurryIfneeded ();
@@ -50,15 +50,15 @@ public class CommonNativeManager : SingletonMonoBehaviour<CommonNativeManager>
 		// Counts 1 to 10 report each time, then every 10 up to 100, every 100 up to 1000, and so
 		// on; beyond 100000 nothing is reported.
 		if (playCount <= 10) {
-			_commonNativePlugin.ReportToFlurry ("PLAY_COUNT:" + playCount);
+			_commonNativePlugin.ReportToFlurry (string.Format (Config.FLURRY_PLAY_COUNT_KEY_FORMAT, playCount));
 		} else if (playCount <= 100 && playCount % 10 == 0) {
-			_commonNativePlugin.ReportToFlurry ("PLAY_COUNT:" + playCount);
+			_commonNativePlugin.ReportToFlurry (string.Format (Config.FLURRY_PLAY_COUNT_KEY_FORMAT, playCount));
 		} else if (playCount <= 1000 && playCount % 100 == 0) {
-			_commonNativePlugin.ReportToFlurry ("PLAY_COUNT:" + playCount);
+			_commonNativePlugin.ReportToFlurry (string.Format (Config.FLURRY_PLAY_COUNT_KEY_FORMAT, playCount));
 		} else if (playCount <= 10000 && playCount % 1000 == 0) {
-			_commonNativePlugin.ReportToFlurry ("PLAY_COUNT:" + playCount);
+			_commonNativePlugin.ReportToFlurry (string.Format (Config.FLURRY_PLAY_COUNT_KEY_FORMAT, playCount));
 		} else if (playCount <= 100000 && playCount % 10000 == 0) {
-			_commonNativePlugin.ReportToFlurry ("PLAY_COUNT:" + playCount);
+			_commonNativePlugin.ReportToFlurry (string.Format (Config.FLURRY_PLAY_COUNT_KEY_FORMAT, playCount));
 		}
 	}
 	

@@ -52,7 +52,7 @@ public class ResultManger : SingletonMonoBehaviour<ResultManger>
 		} else if (scoreInRank < 100) {
 			messageList [1].SetActive (true);
 			buttonList [0].SetActive (true);
-		} else if (stageNo == 3) {
+		} else if (stageNo == ValueData.STAGE_NUM) {
 			messageList [3].SetActive (true);
 			buttonList [2].SetActive (true);
 		} else {

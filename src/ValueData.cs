@@ -17,7 +17,7 @@ public static class ValueData
     // 640x960 3:4（Cube 画面下0.06f）16:9,2.25f、3:4-Iphone3Gs,3f、16:10-3f、5:3,3.75f）IphoneX,0.58f,iPhone,1136,2.56f.
     
     // スクリーンサイズデフォルト（iPhone4，4inch）
-    public static readonly Vector2 SCREEN_SIZE_DEFULT = new Vector2( 640f, 960f );
+    public static readonly Vector2 SCREEN_SIZE_DEFULT = new Vector2( SCREEN_SIZE_DEFULT_WIDTH, SCREEN_SIZE_DEFULT_HEIGHT );
     private const float SCREEN_SIZE_DEFULT_WIDTH = 640f;
     private const float SCREEN_SIZE_DEFULT_HEIGHT = 960f;
 
