@@ -9,11 +9,11 @@ public class AdManager : SingletonMonoBehaviour<AdManager>
 {
 
 	AdPlugin _adPlugin;
-	public bool IsRevewing { get { return _isRevewing; } }
+	public bool IsReviewing { get { return _isReviewing; } }
 	/// <summary>
 	/// Starts true until OnInitNative sets it.
 	/// </summary>
-	bool _isRevewing = true;
+	bool _isReviewing = true;
 
 	/// <summary>
 	/// Entry with no ad types, for hiding ads.
@@ -50,13 +50,13 @@ public class AdManager : SingletonMonoBehaviour<AdManager>
 		OnInitNative ("false");
 	}
 	
-	void OnInitNative (string isRevewing)
+	void OnInitNative (string isReviewing)
 	{
-		_isRevewing = isRevewing == "true";
+		_isReviewing = isReviewing == "true";
 		// On startup the current scene index picks the ad table entry.
 		UpdateAdWithScene (Application.loadedLevel, false);
-		Debug.Log ("OnInitNative : " + _isRevewing);
-		if (!_isRevewing) {
+		Debug.Log ("OnInitNative : " + _isReviewing);
+		if (!_isReviewing) {
 			CARewardHelper.Init ();
 		}
 	}

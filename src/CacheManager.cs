@@ -23,7 +23,7 @@ public class CacheManager : SingletonMonoBehaviour<CacheManager> {
     /// <summary>
     /// ヘルプからゲームに切り替わった際にチュートリアルを参照するかどうか
     /// </summary>
-    public bool NeetToShowHelp;
+    public bool NeedToShowHelp;
 
     private int _debugNo;
 
@@ -45,7 +45,7 @@ public class CacheManager : SingletonMonoBehaviour<CacheManager> {
             Destroy( this );
             return;
         }
-        // IsClear and NeetToShowHelp are not reset by Refresh.
+        // IsClear and NeedToShowHelp are not reset by Refresh.
         Refresh();
     }
     /// <summary>

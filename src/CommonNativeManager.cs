@@ -33,7 +33,7 @@ public class CommonNativeManager : SingletonMonoBehaviour<CommonNativeManager>
 			_commonNativePlugin.ReportToFlurry (string.Format (Config.FLURRY_GAME_START_LEVEL_KEY, GameCalculator.GetStageNo ()));
 		} else if (level == 4) {//Game
 			SingletonMonoBehaviour<GameDataManager>.Instance.IncreasePlayCount ();
-			ReportPlayCountToFlurryIfneeded ();
+			ReportPlayCountToFlurryIfNeeded ();
 		}
 		// Ad updates are skipped until the title has been reached once.
 		if (SingletonMonoBehaviour<SceneManager>.Instance.TitleCount == 0) {
@@ -44,7 +44,7 @@ public class CommonNativeManager : SingletonMonoBehaviour<CommonNativeManager>
 		SingletonMonoBehaviour<AdManager>.Instance.UpdateAdWithScene (level);
 	}
 	
-	void ReportPlayCountToFlurryIfneeded ()
+	void ReportPlayCountToFlurryIfNeeded ()
 	{
 		int playCount = SingletonMonoBehaviour<GameDataManager>.Instance.LoadPlayCount ();
 		// Counts 1 to 10 report each time, then every 10 up to 100, every 100 up to 1000, and so

@@ -7,13 +7,13 @@ public class GameDataManager : DataManager<GameDataManager> {
     private const string PLAY_COUNT_KEY = "PLAY_COUNT_KEY";
 
     //プレイ回数のデフォルト
-    private const int PLAY_COUNT_DEFULT = 0;
+    private const int PLAY_COUNT_DEFAULT = 0;
 
     //ハイスコアのキー
     private const string HIGH_SCORE_KEY_FORMAT = "HIGH_SCORE_KEY_{0}";
 
     //ハイスコアのデフォルト
-    private const float HIGH_SCORE_DEFULT = 0f;
+    private const float HIGH_SCORE_DEFAULT = 0f;
 
     /// <summary>
     /// プレイ(ゲームスタート)回数の読み込み
@@ -21,7 +21,7 @@ public class GameDataManager : DataManager<GameDataManager> {
     /// <returns>プレイ回数</returns>
     public int LoadPlayCount() {
         // 0 is passed as the default value for this key.
-        return Load( PLAY_COUNT_KEY, PLAY_COUNT_DEFULT );
+        return Load( PLAY_COUNT_KEY, PLAY_COUNT_DEFAULT );
     }
 
     /// <summary>
@@ -39,7 +39,7 @@ public class GameDataManager : DataManager<GameDataManager> {
     /// <returns>対象のステージのハイスコア</returns> 
     public float LoadHighScore( int stageNo ) {
         // One key per stage, so stage 2 reads "HIGH_SCORE_KEY_2".
-        return Load( string.Format( HIGH_SCORE_KEY_FORMAT, stageNo ), HIGH_SCORE_DEFULT );
+        return Load( string.Format( HIGH_SCORE_KEY_FORMAT, stageNo ), HIGH_SCORE_DEFAULT );
     }
 
     /// <summary>

@@ -8,11 +8,11 @@ public class GameHelp : MonoBehaviour
 {
 	public void Init ()
 	{
-		if (!SingletonMonoBehaviour<CacheManager>.Instance.NeetToShowHelp) {
+		if (!SingletonMonoBehaviour<CacheManager>.Instance.NeedToShowHelp) {
 			SingletonMonoBehaviour<GameManager>.Instance.PlayOpening ();
 			return;
 		}
-		SingletonMonoBehaviour<CacheManager>.Instance.NeetToShowHelp = false;
+		SingletonMonoBehaviour<CacheManager>.Instance.NeedToShowHelp = false;
 		gameObject.SetActive (true);
 	}
 

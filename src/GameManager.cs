@@ -9,8 +9,8 @@ public class GameManager : SingletonMonoBehaviour<GameManager>
 	GameState _state;
 	public GameState State { get { return _state; } }
 
-	const float PLYAER_SPEED = 7.1f;
-	public float PlayerSpeed { get { return PLYAER_SPEED * GameSpeed; } }
+	const float PLAYER_SPEED = 7.1f;
+	public float PlayerSpeed { get { return PLAYER_SPEED * GameSpeed; } }
 	
 	[SerializeField] GameObject start;
 	[SerializeField] GameObject clear;

@@ -109,7 +109,7 @@ public class MapManager : SingletonMonoBehaviour<MapManager>
 		_areaNo++;
 		
 		//表示するマップオブジェクトの切り替え
-		_objectPool.UpdateMapObjct ();
+		_objectPool.UpdateMapObject ();
 		SingletonMonoBehaviour<BackgroundManager>.Instance.UpdateUISprite ();
 	}
 	

@@ -37,7 +37,7 @@ public class MapObjectPool : MonoBehaviour
 	}
 
 	//エリアに合わせたモデルにする
-	public void UpdateMapObjct ()
+	public void UpdateMapObject ()
 	{
 		foreach (MapObject mapObject in _mapObjectList) {
 			mapObject.UpdateModel ();

@@ -7,7 +7,7 @@ using Void_IntPtr_String = System.Func<string, System.IntPtr>;
 /// </summary>
 public class NativePlugin : MonoBehaviour
 {
-    private const string ANDROIND_CLASS_NAME_FORMAT = "jp.co.norvetro.GoalGod3DLite.{0}";
+    private const string ANDROID_CLASS_NAME_FORMAT = "jp.co.norvetro.GoalGod3DLite.{0}";
 
     protected AndroidJavaObject _androidPlugin;
 
@@ -15,13 +15,13 @@ public class NativePlugin : MonoBehaviour
     /// プラグイン初期化
     /// </summary>
     /// <param name="init">各プラットフォームのプラグイン初期化処理</param>
-    /// <param name="androindClassName">AndroidObject名</param>
-    public void Init(Void_IntPtr_String init, string androindClassName = "")
+    /// <param name="androidObjectName">AndroidObject名</param>
+    public void Init(Void_IntPtr_String init, string androidObjectName = "")
     {
         // With a null or empty class name nothing is created and _androidPlugin stays null.
-        if (!string.IsNullOrEmpty(androindClassName))
+        if (!string.IsNullOrEmpty(androidObjectName))
         {
-            string androidClassName = string.Format(ANDROIND_CLASS_NAME_FORMAT, androindClassName);
+            string androidClassName = string.Format(ANDROID_CLASS_NAME_FORMAT, androidObjectName);
             Debug.Log("ネイティブプラグイン名 : " + androidClassName);
             // AndroidJavaObject creates the Java object through JNI, so this path only works in an
             // Android player.

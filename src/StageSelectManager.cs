@@ -39,7 +39,7 @@ public class StageSelectManager : MonoBehaviour
 		int stageNo = UIButton.current.gameObject.GetComponent<StageSelectButtonAssistant>().StageNo;
 		SingletonMonoBehaviour<CacheManager>.Instance.StageNo = stageNo;
 		// Help is shown again on the next game start.
-		SingletonMonoBehaviour<CacheManager>.Instance.NeetToShowHelp = true;
+		SingletonMonoBehaviour<CacheManager>.Instance.NeedToShowHelp = true;
 		
 		//シーンの移動
 		UnityEngine.SceneManagement.SceneManager.LoadScene ("Load", LoadSceneMode.Additive);

@@ -6,12 +6,12 @@ using UnityEngine;
 /// </summary>
 public static class TypeData
 {
-    public static bool ContainsKey<T>( string tagetKey )
+    public static bool ContainsKey<T>( string targetKey )
     {
         foreach( T enumType in Enum.GetValues( typeof( T ) ) ) {
             // Exact, case-sensitive name match. Numeric strings never match here, although
             // Enum.Parse accepts them.
-            if( enumType.ToString() == tagetKey ) {
+            if( enumType.ToString() == targetKey ) {
                 return true;
             }
         }

@@ -244,7 +244,7 @@ public class JobTests : GameTest
         Assert.Equal(6, TypeData.GetTypeNum<GameState>());
 
         Screen.SetResolution(1080, 1920, true);
-        Assert.Equal(0.84375f, ValueData.GetScreenSizeRate(ValueData.SCREEN_SIZE_DEFULT, true), 4);
+        Assert.Equal(0.84375f, ValueData.GetScreenSizeRate(ValueData.SCREEN_SIZE_DEFAULT, true), 4);
         Assert.Equal(1.1852f, ValueData.GetScreenSizeRate(), 4);
         Screen.SetResolution(640, 960, true);
         Assert.Equal(1f, ValueData.GetScreenSizeRate());
