@@ -1,4 +1,4 @@
-// One test a job of DESIGN.md's list, from the start as a player would go.
+// One test for each thing the game does, from the start as a player would go.
 using System.Globalization;
 using System.Linq;
 using System.Text.RegularExpressions;
